@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GroundBlockControl : MonoBehaviour 
+{
+	public Vector2? coords;
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class LevelBuildClearLevl : MonoBehaviour 
+{
+	public GameObject FiguresOnField;
+
+	public void ClearLevel (  )
+	{
+		foreach (Transform child in FiguresOnField.transform)
+		{
+			Destroy(child.gameObject);
+		}
+	}
+}

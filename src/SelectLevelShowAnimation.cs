@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SelectLevelShowAnimation : MonoBehaviour {
+
+
+
+	void OnEnable () {
+		animation.Play ("ShowLevelSelect");
+	}
+
+}
