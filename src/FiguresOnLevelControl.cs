@@ -17,7 +17,7 @@ public class FiguresOnLevelControl : MonoBehaviour
 			LoadPackLevelFigures();
 		}
 		
-		if (StaticParams.CurrentLevelListType == LevelListType.UserLevels )
+		if (StaticParams.CurrentLevelListType == LevelListType.OwnLevels )
 		{
 			LoadUserLevelFigures();
 		}

@@ -25,7 +25,7 @@ public class GameFieldControl : MonoBehaviour
 			LoadPackLevel();
 		}
 		
-		if (StaticParams.CurrentLevelType == LevelType.UserLevel )
+		if (StaticParams.CurrentLevelType == LevelType.OwnLevel )
 		{
 			LoadUserLevel();
 		}

@@ -58,6 +58,7 @@ public class MainMenuNavigation : MonoBehaviour {
 
   public void OpenOurLevels() {
     StaticParams.CurrentLevelListType = LevelListType.OwnLevels;
+    StaticParams.SelectedPack = 0;
 	MainCanvas.animation.Play("OpenOurLevels");
     StartCoroutine(OpenLevelPack());
 		

@@ -25,7 +25,7 @@ public class ShareButton : MonoBehaviour {
   }
 
   IEnumerator OpenConstructorCoroutine() {
-    audio.PlayOneShot(OpenAnyLevel);
+    if (Sound.IsEnabled()) audio.PlayOneShot(OpenAnyLevel);
     yield return new WaitForSeconds(0.5F);
     Application.LoadLevel("LevelBuilder");
   }

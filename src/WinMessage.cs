@@ -2,7 +2,7 @@
  * Sets up the level-complete dialog each time it is activated. It plays a win sound if sound is
  * on, copies the elapsed-time text into the dialog, shows it, and records progress for the current
  * pack in PlayerPrefs. The message and the Next Level button depend on StaticParams: levels below
- * 100 get one of five random congratulations, level 100 ends the pack, and Custom levels cannot
+ * 100 get one of five random congratulations, level 100 ends the pack, and own levels cannot
  * advance. The buttons then reload scenes; GoToNextLevel raises the shared level number before
  * reloading the same scene.
  */
@@ -61,7 +61,7 @@ public class WinMessage : MonoBehaviour {
 		}
 
 		//для уровней этого типа отключить переход к следующему уровню
-		if (StaticParams.CurrentLevelType == LevelType.Custom)
+		if (StaticParams.CurrentLevelType == LevelType.OwnLevel)
 		{
 			NextLevel.GetComponent<UnityEngine.UI.Button>().interactable = false;
 		}
