@@ -119,7 +119,7 @@ static class Program {
 			if (c is Button button) line.Append(button.enabled && button.interactable ? " [button]" : " [button off]");
 			if (c is TextMesh mesh) line.Append(" \"" + mesh.text + "\"");
 			if (c is LineRenderer lines) line.Append(" line " + string.Join(" ", lines.points));
-			if (c is Camera camera) line.Append(camera.orthographic ? " size " + camera.orthographicSize : " fov " + camera.fieldOfView);
+			if (c is Camera camera) line.Append(" fov " + camera.fieldOfView.ToString("0.##") + " size " + camera.orthographicSize.ToString("0.##"));
 			if (c is RectTransform rect && rect.localPosition != Vector3.zero) line.Append(" local " + rect.localPosition);
 			if (c is BoxCollider) {
 				var screen = Camera.main == null ? Vector3.zero : Camera.main.WorldToScreenPoint(c.transform.position);

@@ -11,7 +11,7 @@ using UnityEngine.UI;
 static partial class Scenes {
 
 	/// <summary>The scenes in the build, by index; each is built by the method of its name.</summary>
-	public static string[] Names = { "Splash", "MainMenu", "SelectLevel", "Game" };
+	public static string[] Names = { "Splash", "MainMenu", "SelectLevel", "Game", "LevelBuilder", "TouchTest" };
 
 	public static void Build(string name) {
 		typeof(Scenes).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
