@@ -141,10 +141,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class YieldInstruction {
-	}
-
-	public sealed class WaitForSeconds : YieldInstruction {
+	public sealed class WaitForSeconds {
 		internal float seconds;
 
 		public WaitForSeconds(float seconds) {

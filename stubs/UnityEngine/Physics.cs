@@ -90,7 +90,7 @@ namespace UnityEngine {
 				if (box == null || !box.enabled || !g.activeInHierarchy || (layerMask & 1 << g.layer) == 0) continue;
 				var t = box.Enter(origin, direction);
 				if (t.HasValue && t.Value <= maxDistance && t.Value < hitInfo.distance) {
-					hitInfo = new RaycastHit { collider = box, distance = t.Value, point = origin + direction * t.Value };
+					hitInfo = new RaycastHit { collider = box, distance = t.Value };
 				}
 			}
 			return hitInfo.collider != null;
@@ -98,12 +98,11 @@ namespace UnityEngine {
 	}
 
 	public class Rigidbody : Component {
-		public float mass = 1;
 		public Vector3 velocity;
 
-		/// <summary>A force acts for one physics step of 0.02 s.</summary>
+		/// <summary>A force acts for one physics step of 0.02 s on a body of mass 1.</summary>
 		public void AddForce(Vector3 force) {
-			velocity += force * (0.02f / mass);
+			velocity += force * 0.02f;
 		}
 	}
 }

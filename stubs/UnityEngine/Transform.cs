@@ -69,8 +69,6 @@ namespace UnityEngine {
 			localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle);
 		}
 
-		public int childCount { get { return children.Count; } }
-
 		public Transform GetChild(int index) {
 			return children[index];
 		}

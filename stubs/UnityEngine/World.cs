@@ -31,12 +31,10 @@ namespace UnityEngine {
 		internal static string data, sceneName, nextScene;
 		internal static string[] scenes;
 		internal static Action<string> build;
-		internal static TextWriter output = Console.Out;
 		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
 		internal static void Print(string line) {
-			output.WriteLine(line);
-			output.Flush();
+			Console.WriteLine(line);
 		}
 
 		internal static IEnumerable<GameObject> All() {
