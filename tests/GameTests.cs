@@ -41,9 +41,10 @@ public class GameTests {
 	[Fact]
 	public void FigureIsPickedUpPlacedAndSentBack() {
 		var output = LevelTwo().Run(Open(1, 2) + "down " + At(0.5f, -3) + "; move 500 500; show; up " + At(3.5f, 2) + "; show FiguresOnField; "
-			+ "down " + At(3, 5) + "; wait 0.5; show 1(Clone)");
+			+ "down " + At(3, 5) + "; wait 0.5; show 1(Clone); " + Drag(0.5f, -3, 3, 5, 2, 1));
 		InOrder(output, "sound HoldFigure\n", "\nFigure\n  Block at (3.58, -1.29, -5) screen 452,788\n", "sound PlaceFigure1\n", "FiguresOnField\n  Figure\n    Block at (3, 5, -3) screen 396,1392\n    Block at (4, 5, -3)",
-			"sound PlaceFigure0\n", "1(Clone) at (0.5, -3, -5) screen 156,624 scale 0.5\n  Figure scale 0.5\n    Block at (0.5, -3, -5)");
+			"sound PlaceFigure0\n", "1(Clone) at (0.5, -3, -5) screen 156,624 scale 0.5\n  Figure scale 0.5\n    Block at (0.5, -3, -5)",
+			"sound HoldFigure\nsound PlaceFigure1\n");
 	}
 
 	[Fact]
