@@ -34,12 +34,6 @@ static partial class Scenes {
 		return Go(name, parent, types.Prepend(typeof(RectTransform)).ToArray());
 	}
 
-	static Text Label(string name, GameObject parent, string text) {
-		var label = Ui(name, parent, typeof(Text)).GetComponent<Text>();
-		label.text = text;
-		return label;
-	}
-
 	static Button Btn(string name, GameObject parent, params object[] calls) {
 		return On(Ui(name, parent, typeof(Image), typeof(Button)), calls);
 	}
