@@ -15,9 +15,7 @@ static partial class Scenes {
 	}
 
 	static void TouchTest() {
-		var camera = Go("Main Camera", null, typeof(Camera));
-		camera.tag = "MainCamera";
-		camera.transform.position = new Vector3(0, 0, -10);
+		MainCamera(new Vector3(0, 0, -10), 5).orthographic = false;
 		Go("LeanTouch", null, typeof(LeanTouch));
 		Thing("Drag", -2, 3, typeof(SimpleDrag));
 		Thing("Move", 2, 3, typeof(SimpleMove));
