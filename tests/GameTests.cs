@@ -91,9 +91,10 @@ public class GameTests {
 	public void WinDialogReloadsReturnsToTheListOrOpensTheNextLevel() {
 		string win = Drag(0.5f, -3, 4, 4, 2, 2);
 		var output = new PlayerRun().Run(Open(1, 1) + win + "click Reload; wait 0.1; show LevelNumber; " + win + "click Menu; wait 0.1; click Level 1; wait 0.8; "
-			+ win + "click NextLevel; wait 0.1; show LevelNumber");
+			+ win + "click NextLevel; wait 0.1; show LevelNumber; " + Drag(0.5f, -3, 3, 5, 2, 1) + Drag(4, -3, 3, 3, 2, 2) + "click NextLevel; wait 0.1; show LevelNumber; show 7(Clone); show 5(Clone)");
 		InOrder(output, "animation ShowWinMessage\nscene Game\n", "LevelNumber \"1\"", "animation ShowWinMessage\nscene SelectLevel\n", "scene Game\n",
-			"animation ShowWinMessage\nscene Game\n", "LevelNumber \"2\"");
+			"animation ShowWinMessage\nscene Game\n", "LevelNumber \"2\"", "animation ShowWinMessage\nscene Game\n", "LevelNumber \"3\"", "7(Clone) at (0.5, -3, -5)", "5(Clone) at (4, -3, -5)");
+		Assert.DoesNotContain("exception", output);
 	}
 
 	[Fact]

@@ -43,7 +43,7 @@ static partial class Scenes {
 		var sound = Go("FiguresSound", null, typeof(FiguresSound), typeof(AudioSource)).GetComponent<FiguresSound>();
 		sound.HoldFigure = Clip("HoldFigure");
 		sound.WrongPlace = Clip("WrongPlace");
-		sound.PlaceFigure = Enumerable.Range(0, 7).Select(i => Clip("PlaceFigure" + i)).ToArray();
+		sound.PlaceFigure = Enumerable.Range(0, 11).Select(i => Clip("PlaceFigure" + i)).ToArray();
 
 		var canvas = Ui("Canvas", null);
 		var time = Ui("GameTime", canvas, typeof(Text), typeof(GameTime));
@@ -79,11 +79,11 @@ static partial class Scenes {
 			figures.Figures[i].GetComponent<FigureControl>().Figure = figures.Figures[i].transform.FindChild("Figure").gameObject;
 		}
 		figures.FigurePlaces = Go("FigurePlaces");
-		for (int count = 1; count <= 6; count++) {
+		for (int count = 1; count <= 10; count++) {
 			var places = Go(count + "Figure", figures.FigurePlaces);
 			for (int i = 0; i < count; i++) {
 				var place = Go("Place", places);
-				place.transform.localPosition = new Vector3(0.5f + 3.5f * (i % 3), -3 - 3.5f * (i / 3));
+				place.transform.localPosition = count > 6 ? new Vector3(-0.5f + 2.75f * (i % 4), -3 - 3 * (i / 4)) : new Vector3(0.5f + 3.5f * (i % 3), -3 - 3.5f * (i / 3));
 				place.transform.localScale = Vector3.one * 0.5f;
 			}
 		}
