@@ -2,8 +2,9 @@
  * Drives a yes/no dialog that plays its show animation when enabled and its hide animation when
  * Escape is pressed. Each button plays a sound if sound is on, waits half a second, then carries
  * out its configured action: hide the dialog, quit, load the scene stored in PreviousScene, or
- * load a named scene. Hiding plays the hide animation and deactivates the object 0.2 seconds later
- * through Invoke, so the animation has time to finish first.
+ * store the current scene there and load a named scene. Hiding plays the hide animation and
+ * deactivates the object 0.2 seconds later through Invoke, so the animation has time to finish
+ * first.
  */
 using UnityEngine;
 using System.Collections;
@@ -89,6 +90,7 @@ public class ExitMessage : MonoBehaviour {
 		
 		if (YesAction == ButtonActions.OpenScene)
 		{
+			PreviousScene = Application.loadedLevelName;
 			Application.LoadLevel (YesDestinationScene);
 		}
 	}
@@ -131,6 +133,7 @@ public class ExitMessage : MonoBehaviour {
 		
 		if (NoAction == ButtonActions.OpenScene)
 		{
+			PreviousScene = Application.loadedLevelName;
 			Application.LoadLevel (NoDestinationScene);
 		}
 	}

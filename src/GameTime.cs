@@ -9,7 +9,7 @@ public class GameTime : MonoBehaviour
 	{
 		float minutes = Mathf.Floor(Time.timeSinceLevelLoad / 3600);
 		float seconds = (Mathf.Floor(Time.timeSinceLevelLoad / 60)) - ( minutes * 60);
-		float frac = Mathf.Floor(Time.timeSinceLevelLoad) - ( seconds * 60);
+		float frac = Mathf.Floor(Time.timeSinceLevelLoad) - ( seconds * 60) - ( minutes * 3600);
 		
 		//выводим время на экран
 		gameObject.GetComponent<Text>().text = seconds.ToString("00") + ":" + frac.ToString("00");

@@ -71,7 +71,6 @@ public class LevelBuildFigureControl : MonoBehaviour
 	{
 		if (currentPosition == FigurePosition.OnBoard)
 		{
-			FiguresSound.PlayRemoveSound();
 			UnsetFigureFromFieldToNewPosition ();
 		}
 		

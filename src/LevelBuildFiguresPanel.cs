@@ -34,8 +34,8 @@ public class LevelBuildFiguresPanel : MonoBehaviour {
     /// </summary>
     private FigurePanelState State = FigurePanelState.Stoped;
     /// <summary>
-    /// Zero until TapSwapDetect classifies the current press. It is reset to Zero on release and
-    /// after a tap is handled, so one press copies at most one figure.
+    /// Zero until TapSwapDetect classifies the current press. It is reset to Zero at each press, on
+    /// release and after a tap is handled, so one press copies at most one figure.
     /// </summary>
     private MouseInputType MouseInput = MouseInputType.Zero;
 
@@ -137,6 +137,8 @@ public class LevelBuildFiguresPanel : MonoBehaviour {
         {
             StartMousePosition = Input.mousePosition;
             StartTime = Time.time;
+            DeltaTime = 0;
+            MouseInput = MouseInputType.Zero;
             CountTime = true;
         }
         if (CountTime)

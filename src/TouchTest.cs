@@ -43,7 +43,7 @@ public class TouchTest : MonoBehaviour {
 
 		// First the quadrant of the drag is found, then the larger of its x and y sizes picks the
 		// axis; e.g. (30, 10) gives 30-10>0, so Right, and ties take the <= branch.
-		if(vec.x > 0 & vec.y > 0)
+		if(vec.x >= 0 & vec.y > 0)
 		{
 			if(vec.x - vec.y > 0)
 			{
@@ -55,7 +55,7 @@ public class TouchTest : MonoBehaviour {
 				temp = SwipeDirections.Up;
 			}
 		}
-		if(vec.x < 0 & vec.y > 0)
+		if(vec.x < 0 & vec.y >= 0)
 		{
 			if(vec.x + vec.y > 0)
 			{
@@ -67,7 +67,7 @@ public class TouchTest : MonoBehaviour {
 				temp = SwipeDirections.Left;
 			}
 		}
-		if(vec.x < 0 & vec.y < 0)
+		if(vec.x <= 0 & vec.y < 0)
 		{	
 			if(vec.x - vec.y > 0)
 			{
@@ -79,7 +79,7 @@ public class TouchTest : MonoBehaviour {
 				temp = SwipeDirections.Left;
 			}
 		}
-		if(vec.x > 0 & vec.y < 0)
+		if(vec.x > 0 & vec.y <= 0)
 		{
 			if(vec.x + vec.y > 0)
 			{

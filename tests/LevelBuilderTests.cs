@@ -34,6 +34,10 @@ public class LevelBuilderTests {
 			+ "move -1000 250; wait 0.1; show FiguresPanel; up -1000 250; down 540 250; move 2000 250; wait 0.2; up 2000 250; " + Take(2) + "move 500 500; show");
 		InOrder(output, "FiguresPanel at (-2.08, -5, -8)", "FiguresPanel at (0, -5, -8)", "FiguresPanel at (-15, -5, -8)", "sound HoldFigure\n",
 			"  2 at (5, -6, -6) screen 588,336 scale 0.5\n", "\n2 at (5, -6, -6) screen 588,336\n  2\n    Block at (4.08, -1.79, -6)");
+		var figure = GameTests.At(5, -6);
+		var swipeAfterQuickTap = new PlayerRun().Run(Builder + "down " + figure + "; up " + figure + "; wait 0.2; down " + figure + "; move 388 336; wait 0.2; up 388 336; show FiguresPanel");
+		Assert.DoesNotContain("HoldFigure", swipeAfterQuickTap);
+		InOrder(swipeAfterQuickTap, "FiguresPanel at (-2.08, -5, -8)");
 	}
 
 	[Fact]
