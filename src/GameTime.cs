@@ -7,12 +7,12 @@ public class GameTime : MonoBehaviour
 
 	private void ShowTime()
 	{
-		float minutes = Mathf.Floor(Time.timeSinceLevelLoad / 3600);
-		float seconds = (Mathf.Floor(Time.timeSinceLevelLoad / 60)) - ( minutes * 60);
-		float frac = Mathf.Floor(Time.timeSinceLevelLoad) - ( seconds * 60) - ( minutes * 3600);
+		float hours = Mathf.Floor(Time.timeSinceLevelLoad / 3600);
+		float minutes = (Mathf.Floor(Time.timeSinceLevelLoad / 60)) - ( hours * 60);
+		float seconds = Mathf.Floor(Time.timeSinceLevelLoad) - ( minutes * 60) - ( hours * 3600);
 		
 		//выводим время на экран
-		gameObject.GetComponent<Text>().text = seconds.ToString("00") + ":" + frac.ToString("00");
+		gameObject.GetComponent<Text>().text = minutes.ToString("00") + ":" + seconds.ToString("00");
 	}
 
 	# endregion

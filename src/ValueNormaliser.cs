@@ -31,8 +31,8 @@ public static class ValueNormaliser {
 
 	public static float GetDiapasonValue(float Min, float Max, float NormalisedValue)
 	{
-		float Ostatok = Max-Min;
-		float temp = Ostatok/100;
+		float Overhand = Max-Min;
+		float temp = Overhand/100;
 		float TargetValue = Min + NormalisedValue*100*temp;
 		return TargetValue;
 	}
