@@ -163,7 +163,6 @@ public class LevelBuildFiguresPanel : MonoBehaviour {
             }
             else
                 MouseInput = MouseInputType.Tap;
-            Detect = false;
         }
     }
 }

@@ -46,7 +46,7 @@ private string PackPositionName = "PositionForPack" + StaticParams.SelectedPack;
 
     Debug.Log("CurPos" + (StaticParams.LevelNumber / 100F).ToString());
 
-    float CurPos = ValueNormaliser.GetDiapasonValue(Min, Max, ((float)StaticParams.LevelNumber)/ 100F);
+    float CurPos = ValueNormaliser.GetDiapasonValue(Min, Max, StaticParams.LevelNumber / 100F);
     Debug.Log (CurPos.ToString());
 	gameObject.GetComponent<RectTransform>().localPosition = new Vector3(
 		gameObject.GetComponent<RectTransform>().localPosition.x,
