@@ -35,7 +35,7 @@ public class GameFieldControl : MonoBehaviour
 
 	public void LoadUserLevel ()
 	{
-		LoadedLevelMatrix = new int [10,10];
+		LoadedLevelMatrix = new int [XSize,YSize];
 
 		print (GameStaticValues.CurrentLevelURI);		
 
@@ -44,9 +44,9 @@ public class GameFieldControl : MonoBehaviour
 		
 		string[] LevelList = file.Split(new char[] {'\n'});
 		
-		for (int i = 0 ; i < 10 ; i++)
+		for (int i = 0 ; i < YSize ; i++)
 		{
-			for (int j = 0 ; j < 10 ; j++)
+			for (int j = 0 ; j < XSize ; j++)
 			{
 				LoadedLevelMatrix[j,i] = int.Parse(LevelList[i].Substring(j,1));
 			}
@@ -56,7 +56,7 @@ public class GameFieldControl : MonoBehaviour
 	public void LoadPackLevel ()
 	{
 
-		LoadedLevelMatrix = new int [10,10];
+		LoadedLevelMatrix = new int [XSize,YSize];
 
 		TextAsset file = (TextAsset)Resources.Load(StaticParams.LevelPath + 
 		                                           StaticParams.SelectedPack + "/" + 
@@ -64,9 +64,9 @@ public class GameFieldControl : MonoBehaviour
 		
 		string[] LevelList = file.text.Split(new char[] {'\n'});
 		
-		for (int i = 0 ; i < 10 ; i++)
+		for (int i = 0 ; i < YSize ; i++)
 		{
-			for (int j = 0 ; j < 10 ; j++)
+			for (int j = 0 ; j < XSize ; j++)
 			{
 				LoadedLevelMatrix[j,i] = int.Parse(LevelList[i].Substring(j,1));
 			}
