@@ -21,7 +21,7 @@ namespace Lean {
 		internal static float ScalingFactor { get { return 200 / Screen.dpi; } }
 
 		public static Vector2 DragDelta {
-			get { return Fingers.Count == 0 ? Vector2.zero : Fingers.Aggregate(Vector2.zero, (sum, f) => sum + f.DeltaScreenPosition) / Fingers.Count; }
+			get { return Center(f => f.DeltaScreenPosition); }
 		}
 
 		public static Vector2 GetCenterOfFingers() {
